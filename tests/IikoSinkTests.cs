@@ -25,10 +25,11 @@ namespace Plugin.Tests
                 logger.Information("info");
                 logger.Warning("warning");
                 logger.Debug("debug");
+                logger.Fatal(failure, "fatal");
             }
 
-            Assert.Equal(new[] { "ERROR failed", "ERROR plain error", "INFO info", "WARN warning", "WARN debug" }, log.Lines);
-            Assert.Equal(new Exception[] { failure, null, null, null, null }, log.Exceptions);
+            Assert.Equal(new[] { "ERROR failed", "ERROR plain error", "INFO info", "WARN warning", "WARN debug", "ERROR fatal" }, log.Lines);
+            Assert.Equal(new Exception[] { failure, null, null, null, null, failure }, log.Exceptions);
         }
 
         [Fact]

@@ -22,15 +22,15 @@ namespace Plugin.Extension.LogEventSinks
         {
             var message = logEvent.RenderMessage(_formatProvider);
 
-            // The exception-carrying Error check must come first, otherwise the plain Error branch
-            // would drop the exception.
-            if (logEvent.Level == LogEventLevel.Error && logEvent.Exception != null)
+            // Error and Fatal both go to the host's error log. The exception-carrying check must come
+            // first, otherwise the plain Error branch would drop the exception.
+            if (logEvent.Level >= LogEventLevel.Error && logEvent.Exception != null)
             {
                 PluginContext.Log.Error(message, logEvent.Exception);
                 return;
             }
 
-            if (logEvent.Level == LogEventLevel.Error)
+            if (logEvent.Level >= LogEventLevel.Error)
             {
                 PluginContext.Log.Error(message);
                 return;
@@ -42,8 +42,7 @@ namespace Plugin.Extension.LogEventSinks
                 return;
             }
 
-            // Every other level, including Verbose, Debug, Warning and Fatal, is written as a
-            // warning.
+            // Every other level, including Verbose, Debug and Warning, is written as a warning.
             PluginContext.Log.Warn(message);
         }
     }
