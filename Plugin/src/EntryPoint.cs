@@ -32,7 +32,7 @@ namespace Plugin
                 // Logged at Warning because the Sentry sink only sends events at Warning or above,
                 // so the start is reported as an event.
                 Log.Warning("Start project:{ProjectName}, version:{ReleaseVersion}, env:{ReleaseType}",
-                    "iiko-ixtano", "0.3.2", "dev");
+                    Consts.ProjectName, Consts.ReleaseVersion, Consts.ReleaseType);
             }
             catch (Exception e)
             {
@@ -51,24 +51,24 @@ namespace Plugin
         private static void InitializeLogger()
         {
             Log.Logger = new LoggerConfiguration()
-                .Enrich.WithProperty("ProjectName", "iiko-ixtano")
-                .Enrich.WithProperty("SourceName", "plugin")
-                .Enrich.WithProperty("ReleaseVersion", "0.3.2")
-                .Enrich.WithProperty("ReleaseType", "dev")
+                .Enrich.WithProperty("ProjectName", Consts.ProjectName)
+                .Enrich.WithProperty("SourceName", Consts.SourceName)
+                .Enrich.WithProperty("ReleaseVersion", Consts.ReleaseVersion)
+                .Enrich.WithProperty("ReleaseType", Consts.ReleaseType)
                 .WriteTo.Sentry(item =>
                 {
                     item.Dsn = "https://PUBLIC_KEY_PLACEHOLDER@sentry.example/0";
                     item.SendDefaultPii = true;
                     item.StackTraceMode = Sentry.StackTraceMode.Enhanced;
                     item.MaxBreadcrumbs = 300;
-                    item.Environment = "dev";
-                    item.Release = "0.3.2";
+                    item.Environment = Consts.ReleaseType;
+                    item.Release = Consts.ReleaseVersion;
                     item.MinimumBreadcrumbLevel = LogEventLevel.Information;
                     item.MinimumEventLevel = LogEventLevel.Warning;
-                    item.DefaultTags.Add("ProjectName", "iiko-ixtano");
-                    item.DefaultTags.Add("SourceName", "plugin");
-                    item.DefaultTags.Add("ReleaseVersion", "0.3.2");
-                    item.DefaultTags.Add("ReleaseType", "dev");
+                    item.DefaultTags.Add("ProjectName", Consts.ProjectName);
+                    item.DefaultTags.Add("SourceName", Consts.SourceName);
+                    item.DefaultTags.Add("ReleaseVersion", Consts.ReleaseVersion);
+                    item.DefaultTags.Add("ReleaseType", Consts.ReleaseType);
                     AddIikoTags(item);
                 })
                 .WriteTo.IikoSink()
