@@ -85,9 +85,9 @@ namespace Plugin
             item.DefaultTags.Add("TerminalId", terminal.Id.ToString());
             item.DefaultTags.Add("TerminalName", terminal.Name);
 
-            var res = PluginContext.Operations.GetHostRestaurant();
-            item.DefaultTags.Add("RestaurantName", res.Name);
-            item.DefaultTags.Add("DepartmentCode", res.DepartmentCode);
+            var restaurant = PluginContext.Operations.GetHostRestaurant();
+            item.DefaultTags.Add("RestaurantName", restaurant.Name);
+            item.DefaultTags.Add("DepartmentCode", restaurant.DepartmentCode);
         }
 
         public void Dispose()
